@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace eX_Mars_Cube.Tests
+{
+    /// <summary>
+    /// Starts the real program with mono, as the README does, with HOME pointed at a temporary
+    /// folder (Mono's Application.StartupPath is the folder of the exe that mono started, so the
+    /// program runs in a process of its own). The tests share the server's port, so they run one
+    /// after another.
+    /// </summary>
+    public class MainFormTests : IDisposable
+    {
+        private readonly string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly Process program;
+
+        public MainFormTests()
+        {
+            Directory.CreateDirectory(home);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "eX_Mars_Cube.exe") + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = home;
+            program = Process.Start(start);
+        }
+
+        public void Dispose()
+        {
+            program.Kill();
+            program.WaitForExit();
+            Directory.Delete(home, true);
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+            {
+                Thread.Sleep(100);
+            }
+        }
+
+        private static HttpWebResponse Get(string path)
+        {
+            try
+            {
+                return (HttpWebResponse)WebRequest.Create("http://127.0.0.1:50209" + path).GetResponse();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return (HttpWebResponse)e.Response;
+            }
+        }
+
+        private static string Poll()
+        {
+            try
+            {
+                using (HttpWebResponse response = Get("/poll"))
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return response.StatusCode == HttpStatusCode.OK ? reader.ReadToEnd() : null;
+                }
+            }
+            catch (WebException)
+            {
+                return null;
+            }
+        }
+
+        [Fact]
+        public void Start_WritesVersion_AndCopiesTheStarterProject()
+        {
+            string folder = Path.Combine(home, "eX-Mars Cube", "eX-Mars cube Scratch");
+            string systemIni = Path.Combine(folder, "system.ini");
+
+            WaitFor(() => File.Exists(systemIni) && File.ReadAllText(systemIni).Contains("Version"));
+
+            Assert.Equal(new[] { "[Process]", "Version=1.1.2" }, File.ReadAllLines(systemIni));
+            Assert.True(File.Exists(Path.Combine(folder, "Untitled.sb2")));
+        }
+
+        [Fact]
+        public void Poll_AnswersTheReporterLines_AndABadArgumentGetsAnError()
+        {
+            string poll = null;
+            WaitFor(() => (poll = Poll()) != null);
+
+            string[] lines = poll.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(54 + 6 + 6 + 48 + 1, lines.Length);
+            Assert.Contains("r.FaceColorCell/Green/0 Off", lines);
+            Assert.Contains("r.FaceColorCell/Blue/8 Blue", lines);
+            Assert.Contains("r.FaceColor/Red Off,Off,Off,Off,Off,Off,Off,Off,Red", lines);
+            Assert.Contains("r.FaceRotation/Orange 0", lines);
+            Assert.Contains("r.Record/Best/Dice 0", lines);
+            Assert.Equal("r.RecordDice/Best 0", lines[lines.Length - 1]);
+
+            using (HttpWebResponse response = Get("/w.SetMenu/1/four/2"))
+            {
+                Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            }
+            Assert.NotNull(Poll());
+        }
+
+        [Fact]
+        public void AboutWindow_ShowsTitleVersionAndDescription()
+        {
+            using (AboutForm aboutForm = new AboutForm())
+            {
+                aboutForm.Show();
+                Func<string, string> text = name =>
+                    ((Control)typeof(AboutForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(aboutForm)).Text;
+
+                Assert.Equal("About eX-Mars Cube", text("aTitle_label"));
+                Assert.Equal("Version 1.1.2.0", text("aVersion_label"));
+                Assert.StartsWith("Links Scratch 2 Offline to the eX-Mars Cube", text("description_textBox"));
+                aboutForm.Close();
+            }
+        }
+    }
+}
