@@ -115,7 +115,7 @@ namespace eX_Mars_Cube.Tests
 
                 Assert.Equal("About eX-Mars Cube", text("aTitle_label"));
                 Assert.Equal("Version 1.1.2.0", text("aVersion_label"));
-                Assert.StartsWith("Links Scratch 2 Offline to the eX-Mars Cube", text("description_textBox"));
+                Assert.StartsWith("Links Scratch 2 Offline to a robotic cube", text("description_textBox"));
                 aboutForm.Close();
             }
         }

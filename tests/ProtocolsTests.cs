@@ -21,6 +21,23 @@ namespace eX_Mars_Cube.Tests
             protocols.DecodingPacket(buffer);
         }
 
+        /// <summary>
+        /// A 21-byte all-faces frame whose every face holds the same three bytes.
+        /// </summary>
+        private static int[] AllFacesFrame(int high, int middle, int low)
+        {
+            int[] frame = new int[21];
+            frame[1] = 0xFC;
+            frame[20] = 0x5A;
+            for (int face = 0; face < 6; face++)
+            {
+                frame[2 + 3 * face] = high;
+                frame[3 + 3 * face] = middle;
+                frame[4 + 3 * face] = low;
+            }
+            return frame;
+        }
+
         [Fact]
         public void CommandPackets_FollowTheTable_InSevenBytes()
         {
@@ -80,19 +97,10 @@ namespace eX_Mars_Cube.Tests
         public void AllFacesFrame_FillsEachFaceFromItsStartCell()
         {
             byte[] buffer = new byte[70];
-            int[] frame = new int[21];
-            frame[1] = 0xFC;
-            frame[20] = 0x5A;
-            // Every face's fields read Red, Green, Blue, Yellow, Orange, White, Off, Red.
-            for (int face = 0; face < 6; face++)
-            {
-                frame[2 + 3 * face] = 0x29;
-                frame[3 + 3 * face] = 0xCD;
-                frame[4 + 3 * face] = 0xC1;
-            }
 
             Assert.Equal("Off", protocols.Translation_ToStringCellValue(0, 0));
-            Decode(buffer, frame);
+            // Every face's fields read Red, Green, Blue, Yellow, Orange, White, Off, Red.
+            Decode(buffer, AllFacesFrame(0x29, 0xCD, 0xC1));
 
             // Start cells: 6 for faces 0, 2 and 4, 0 for face 1, 4 for faces 3 and 5.
             Assert.Equal("Red", protocols.Translation_ToStringCellValue(0, 6));
@@ -111,10 +119,7 @@ namespace eX_Mars_Cube.Tests
         public void OneFaceFrame_IsToldByByteOne_AndChangesOnlyThatFace()
         {
             byte[] buffer = new byte[70];
-            int[] allFaces = new int[21];
-            allFaces[1] = 0xFC;
-            allFaces[20] = 0x5A;
-            Decode(buffer, allFaces);
+            Decode(buffer, AllFacesFrame(0, 0, 0));
 
             // Face 3 (Yellow) starts at cell 4: its fields are cells 4, 5, 6, 7, 0, 1, 2, 3. The
             // older bytes after byte 6 stay in the buffer.
