@@ -705,7 +705,8 @@ namespace eX_Mars_Cube
                 else
                 {
                     // While connected, checks once a second that the port is still listed and
-                    // open. Losing either sends the loop back to scanning.
+                    // open. Losing either clears the cube's last reply and sends the loop back to
+                    // scanning.
                     checkPortFlag = false;
                     foreach (string port in SerialPort.GetPortNames())
                     {
@@ -721,6 +722,7 @@ namespace eX_Mars_Cube
                     if (!checkPortFlag)
                     {
                         portStatusFlag = false;
+                        InitializeBuffer(receivedBuffer);
                         WriteLabelText(comportConnect_label, "eX-Mars Cube Disconnected");
                     }
                     Thread.Sleep(1000);

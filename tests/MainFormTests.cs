@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -9,21 +10,25 @@ using Xunit;
 namespace eX_Mars_Cube.Tests
 {
     /// <summary>
-    /// Starts the real program with mono, as the README does, with HOME pointed at a temporary
-    /// folder (Mono's Application.StartupPath is the folder of the exe that mono started, so the
-    /// program runs in a process of its own). The tests share the server's port, so they run one
-    /// after another.
+    /// Starts the real program with mono through the launcher and the preloads, as the README
+    /// does, with HOME pointed at a temporary folder (Mono's Application.StartupPath is the folder
+    /// of the exe that mono started, so the program runs in a process of its own). The tests share
+    /// the server's port and /dev/ttyUSB0, so they run one after another.
     /// </summary>
     public class MainFormTests : IDisposable
     {
+        private static readonly string bin = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string stubs = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "stubs"));
         private readonly string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly Process program;
 
         public MainFormTests()
         {
             Directory.CreateDirectory(home);
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "eX_Mars_Cube.exe") + "\"") { UseShellExecute = false };
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Launcher.exe") + "\" \"" + Path.Combine(bin, "eX_Mars_Cube.exe") + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(stubs, "libkernel32.so") + " " + Path.Combine(stubs, "libptyioctl.so");
+            start.EnvironmentVariables["LD_LIBRARY_PATH"] = stubs;
             program = Process.Start(start);
         }
 
@@ -102,6 +107,54 @@ namespace eX_Mars_Cube.Tests
                 Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             }
             Assert.NotNull(Poll());
+        }
+
+        /// <summary>
+        /// Starts the cube stand-in on /dev/ttyUSB0 and collects the packets it prints.
+        /// </summary>
+        private static Process StartCube(List<string> printed)
+        {
+            Process cube = Process.Start(new ProcessStartInfo(Path.Combine(stubs, "cube")) { UseShellExecute = false, RedirectStandardOutput = true });
+            cube.OutputDataReceived += (sender, e) => { lock (printed) { printed.Add(e.Data); } };
+            cube.BeginOutputReadLine();
+            return cube;
+        }
+
+        /// <summary>
+        /// Waits for the program's probe, then past its 500 ms wait for a reply: only a port that
+        /// the program kept as the cube's still takes Scratch's command.
+        /// </summary>
+        private static void AssertConnected(List<string> printed)
+        {
+            Func<string, bool> hasPrinted = packet => { lock (printed) { return printed.Exists(line => line != null && line.EndsWith(packet)); } };
+            WaitFor(() => hasPrinted("SensingRequest face 1"));
+            Thread.Sleep(1000);
+            Get("/w.SetMenu/1/4/2").Close();
+            WaitFor(() => hasPrinted("SetMenu menu 4 depth 2"));
+            Assert.True(hasPrinted("SetMenu menu 4 depth 2"));
+        }
+
+        [Fact]
+        public void CubeLostAndBack_IsFoundAgain_AndGetsScratchsCommands()
+        {
+            List<string> first = new List<string>(), second = new List<string>();
+            Process cube = StartCube(first);
+            try
+            {
+                AssertConnected(first);
+
+                // SIGTERM, so the cube removes its link and the port leaves the list.
+                Process.Start("kill", cube.Id.ToString()).WaitForExit();
+                cube.WaitForExit();
+                Thread.Sleep(2000);
+
+                cube = StartCube(second);
+                AssertConnected(second);
+            }
+            finally
+            {
+                Process.Start("kill", cube.Id.ToString()).WaitForExit();
+            }
         }
 
         [Fact]
