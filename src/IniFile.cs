@@ -35,7 +35,7 @@ namespace eX_Mars_Cube
         private static extern int GetPrivateProfileInt(string section, string key, int def, string filePath);
 
         [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
         #endregion
 
         private static string ConvertUTF8(string s)

@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Threading;
 namespace eX_Mars_Cube
@@ -288,19 +289,20 @@ namespace eX_Mars_Cube
             }
         }
         /// <summary>
-        /// Opens the project through its file association and waits until that program is idle. If
-        /// the file is missing or can't be opened, a message asks the user to run Create first.
+        /// Opens the project through its file association and waits until that program is idle,
+        /// unless a running one took the file. If the file is missing, a message asks the user to
+        /// run Create first; any other failure shows its own message.
         /// </summary>
         private void OpenScratch()
         {
             string scratchPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\eX-Mars Cube\eX-Mars cube Scratch\Untitled.sb2";
             try
             {
-                System.Diagnostics.Process.Start(scratchPath).WaitForInputIdle();
+                System.Diagnostics.Process.Start(scratchPath)?.WaitForInputIdle();
             }
-            catch
+            catch (Exception exception)
             {
-                MessageBox.Show("There is no scratch file. Please click Create button first.", messageTitle);
+                MessageBox.Show(File.Exists(scratchPath) ? exception.Message : "There is no scratch file. Please click Create button first.", messageTitle);
             } 
         }
         #endregion << Private Method >>
@@ -661,8 +663,12 @@ namespace eX_Mars_Cube
                         catch (System.UnauthorizedAccessException)
                         {
                             // This runs on the worker thread, so the dialog blocks the scan until
-                            // it is dismissed. Any other exception from Open is not caught here.
+                            // it is dismissed.
                             MessageBox.Show("UnauthorizedAccessException : Unable to access port " + port, messageTitle, MessageBoxButtons.OKCancel);
+                        }
+                        catch (IOException)
+                        {
+                            // A busy or vanished port is skipped, and the scan goes on.
                         }
 
                         if (serialPort.IsOpen)
@@ -740,8 +746,10 @@ namespace eX_Mars_Cube
 
         /// <summary>
         /// Runs on the serial port's event thread, not the UI thread. It appends incoming bytes to
-        /// tempBuffer starting at dataCount.
+        /// tempBuffer starting at dataCount. It and InitializeBuffer, which the worker thread calls,
+        /// hold the form's lock, so neither sees the other's count and buffers half changed.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void SerialPort_DataReceived(Object sender, SerialDataReceivedEventArgs e)
         {
             int receivedDataSize = serialPort.BytesToRead;
@@ -887,8 +895,8 @@ namespace eX_Mars_Cube
                         // the final step.
                         packetSplitCount += 20;
 
-                        // Stops once fewer than a full frame's bytes remain past this point.
-                        if (dataCount - packetSplitCount < 21)
+                        // Stops once fewer than a full frame's bytes remain past this frame.
+                        if (dataCount - (packetSplitCount + 1) < 21)
                         {
                             break;
                         }
@@ -915,7 +923,7 @@ namespace eX_Mars_Cube
 
                         packetSplitCount += 6;
 
-                        if (dataCount - packetSplitCount < 7)
+                        if (dataCount - (packetSplitCount + 1) < 7)
                         {
                             break;
                         }
@@ -926,10 +934,16 @@ namespace eX_Mars_Cube
             }
 
             // Takes the scanned bytes plus one off the count, leaving 0 after the first 21-byte
-            // frame at offset 0 (21 - (20 + 1) = 0). Bytes are not shifted down, and a negative
+            // frame at offset 0 (21 - (20 + 1) = 0). The bytes left past the last frame, the start
+            // of the next one, move down to the front, where the next receive appends. A negative
             // result is clamped to 0 on the next receive.
             dataCount -= packetSplitCount + 1;
+            if (dataCount > 0)
+            {
+                Array.Copy(tempBuffer, packetSplitCount + 1, tempBuffer, 0, dataCount);
+            }
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void InitializeBuffer(byte[] buffer)
         {
             dataCount = 0;

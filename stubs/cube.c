@@ -80,13 +80,21 @@ static void rotation_reply(const unsigned char *p)
     reply(frame, 7);
 }
 
+/* The six record frames go out as one stream, 30 ms apart in pieces cut one byte before each
+   frame's end after the first, as a serial line may hand them over: each piece but the last holds
+   one frame's end and the next frame's first six bytes. */
 static void records_reply(int index)
 {
+    unsigned char frames[6 * 7];
+
     for (int slot = 0; slot < 6 && index < 8; slot++) {
         long v = records[index][slot];
         unsigned char frame[7] = { 0, 9, slot, v >> 16, v >> 8, v, 0x5A };
-        reply(frame, 7);
-        usleep(30000);   /* one frame at a time, as the program reads them */
+        memcpy(frames + 7 * slot, frame, 7);
+    }
+    for (int at = 0, end = 13; at < (int)sizeof frames && index < 8; at = end, end += 7) {
+        reply(frames + at, (end < (int)sizeof frames ? end : (int)sizeof frames) - at);
+        usleep(30000);
     }
 }
 

@@ -80,8 +80,8 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     return (int)strlen(retVal);
 }
 
-long WritePrivateProfileString(const char *section, const char *key, const char *val,
-                               const char *filePath)
+int WritePrivateProfileString(const char *section, const char *key, const char *val,
+                              const char *filePath)
 {
     char path[LINE_SIZE];
     static char lines[MAX_LINES][LINE_SIZE];

@@ -110,11 +110,12 @@ namespace eX_Mars_Cube.Tests
         }
 
         /// <summary>
-        /// Starts the cube stand-in on /dev/ttyUSB0 and collects the packets it prints.
+        /// Starts the cube stand-in on /dev/ttyUSB0, with the given records, and collects the
+        /// packets it prints.
         /// </summary>
-        private static Process StartCube(List<string> printed)
+        private static Process StartCube(List<string> printed, params string[] records)
         {
-            Process cube = Process.Start(new ProcessStartInfo(Path.Combine(stubs, "cube")) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process cube = Process.Start(new ProcessStartInfo(Path.Combine(stubs, "cube"), string.Join(" ", records)) { UseShellExecute = false, RedirectStandardOutput = true });
             cube.OutputDataReceived += (sender, e) => { lock (printed) { printed.Add(e.Data); } };
             cube.BeginOutputReadLine();
             return cube;
@@ -154,6 +155,54 @@ namespace eX_Mars_Cube.Tests
             finally
             {
                 Process.Start("kill", cube.Id.ToString()).WaitForExit();
+            }
+        }
+
+        [Fact]
+        public void WriteGetRecord_FramesSplitAcrossReceives_AllReachThePoll()
+        {
+            List<string> printed = new List<string>();
+            Process cube = StartCube(printed, "1:0=11", "1:1=22", "1:2=33", "1:3=44", "1:4=55", "1:5=66");
+            try
+            {
+                AssertConnected(printed);
+
+                // The cube sends the six frames in pieces, so a receive holds one frame's end and
+                // the next one's first six bytes.
+                Get("/w.WriteGetRecord/1/Mode2").Close();
+                string poll = null;
+                WaitFor(() => (poll = Poll()) != null && poll.Contains("r.Record/Best/Mode2 66"));
+
+                Assert.Equal(new[] { "r.Record/Latest/Mode2 11", "r.Record/Second/Mode2 22", "r.Record/Third/Mode2 33",
+                    "r.Record/Fourth/Mode2 44", "r.Record/Fifth/Mode2 55", "r.Record/Best/Mode2 66" },
+                    Array.FindAll(poll.Split('\n'), line => line.StartsWith("r.Record/") && line.Contains("/Mode2 ")));
+            }
+            finally
+            {
+                Process.Start("kill", cube.Id.ToString()).WaitForExit();
+            }
+        }
+
+        [Fact]
+        public void PortThatFailsToOpen_IsSkipped_AndTheCubeIsFoundOnALaterScan()
+        {
+            List<string> printed = new List<string>();
+            // A listed port that Open fails on with an I/O error.
+            Process.Start("ln", "-sf /nonexistent /dev/ttyUSB9").WaitForExit();
+            Process cube = null;
+            try
+            {
+                Thread.Sleep(4000);
+                cube = StartCube(printed);
+                AssertConnected(printed);
+            }
+            finally
+            {
+                File.Delete("/dev/ttyUSB9");
+                if (cube != null)
+                {
+                    Process.Start("kill", cube.Id.ToString()).WaitForExit();
+                }
             }
         }
 
