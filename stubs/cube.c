@@ -86,14 +86,16 @@ static void rotation_reply(const unsigned char *p)
 static void records_reply(int index)
 {
     unsigned char frames[6 * 7];
+    int size = sizeof frames;
 
-    for (int slot = 0; slot < 6 && index < 8; slot++) {
+    if (index >= 8) return;
+    for (int slot = 0; slot < 6; slot++) {
         long v = records[index][slot];
         unsigned char frame[7] = { 0, 9, slot, v >> 16, v >> 8, v, 0x5A };
         memcpy(frames + 7 * slot, frame, 7);
     }
-    for (int at = 0, end = 13; at < (int)sizeof frames && index < 8; at = end, end += 7) {
-        reply(frames + at, (end < (int)sizeof frames ? end : (int)sizeof frames) - at);
+    for (int at = 0, end = 13; at < size; at = end, end += 7) {
+        reply(frames + at, (end < size ? end : size) - at);
         usleep(30000);
     }
 }
