@@ -49,7 +49,7 @@ namespace eX_Mars_Cube
             this.serialPort = new System.IO.Ports.SerialPort(this.components);
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.logo_imageList = new System.Windows.Forms.ImageList(this.components);
-            this.tilte_dragControl = new DragControl();
+            this.title_dragControl = new DragControl();
             this.menu_pannel.SuspendLayout();
             this.companyName_panel.SuspendLayout();
             this.name_panel.SuspendLayout();
@@ -444,10 +444,10 @@ namespace eX_Mars_Cube
             this.logo_imageList.TransparentColor = System.Drawing.Color.Transparent;
             this.logo_imageList.Images.SetKeyName(0, "eXMarsLogo.png");
             // 
-            // tilte_dragControl
+            // title_dragControl
             // 
-            this.tilte_dragControl.FormMaximumFlag = false;
-            this.tilte_dragControl.SelectControl = this.title_pannel;
+            this.title_dragControl.FormMaximumFlag = false;
+            this.title_dragControl.SelectControl = this.title_pannel;
             // 
             // MainForm
             // 
@@ -492,7 +492,7 @@ namespace eX_Mars_Cube
         private System.Windows.Forms.Button create_button;
         private System.Windows.Forms.Button install_button;
         private System.ComponentModel.BackgroundWorker serialPort_backgroundWorker;
-        private DragControl tilte_dragControl;
+        private DragControl title_dragControl;
         private System.Windows.Forms.Panel panel1;
         private System.IO.Ports.SerialPort serialPort;
         private System.Windows.Forms.OpenFileDialog openFileDialog;

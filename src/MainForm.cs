@@ -173,13 +173,13 @@ namespace eX_Mars_Cube
         {
             // The hover shows image 1 only when neither the drag control nor this form reports
             // being maximized.
-            if ((!tilte_dragControl.FormMaximumFlag) && (!formMaxSizeFlag))
+            if ((!title_dragControl.FormMaximumFlag) && (!formMaxSizeFlag))
                 maximumSize_button.ImageIndex = 1;
         }
 
         private void Title_pannel_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (tilte_dragControl.FormMaximumFlag)
+            if (title_dragControl.FormMaximumFlag)
             {
                 maximumSize_button.ImageIndex = 1;
             }
