@@ -21,7 +21,7 @@ namespace eX_Mars_Cube
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.about_button = new System.Windows.Forms.Button();
             this.button64x64_imageList = new System.Windows.Forms.ImageList(this.components);
-            this.menu_pannel = new System.Windows.Forms.Panel();
+            this.menu_panel = new System.Windows.Forms.Panel();
             this.youtube_button = new System.Windows.Forms.Button();
             this.homepage_button = new System.Windows.Forms.Button();
             this.side_panel = new System.Windows.Forms.Panel();
@@ -34,7 +34,7 @@ namespace eX_Mars_Cube
             this.panel8 = new System.Windows.Forms.Panel();
             this.name_label = new System.Windows.Forms.Label();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.title_pannel = new System.Windows.Forms.Panel();
+            this.title_panel = new System.Windows.Forms.Panel();
             this.minimunSize_button = new System.Windows.Forms.Button();
             this.button16x16_imageList = new System.Windows.Forms.ImageList(this.components);
             this.maximumSize_button = new System.Windows.Forms.Button();
@@ -50,11 +50,11 @@ namespace eX_Mars_Cube
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.logo_imageList = new System.Windows.Forms.ImageList(this.components);
             this.title_dragControl = new DragControl();
-            this.menu_pannel.SuspendLayout();
+            this.menu_panel.SuspendLayout();
             this.companyName_panel.SuspendLayout();
             this.name_panel.SuspendLayout();
             this.panel8.SuspendLayout();
-            this.title_pannel.SuspendLayout();
+            this.title_panel.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -89,23 +89,23 @@ namespace eX_Mars_Cube
             this.button64x64_imageList.Images.SetKeyName(2, "install_64x64.png");
             this.button64x64_imageList.Images.SetKeyName(3, "play_64x64.png");
             // 
-            // menu_pannel
+            // menu_panel
             // 
-            this.menu_pannel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(231)))), ((int)(((byte)(54)))), ((int)(((byte)(58)))));
-            this.menu_pannel.Controls.Add(this.youtube_button);
-            this.menu_pannel.Controls.Add(this.homepage_button);
-            this.menu_pannel.Controls.Add(this.side_panel);
-            this.menu_pannel.Controls.Add(this.about_button);
-            this.menu_pannel.Controls.Add(this.install_button);
-            this.menu_pannel.Controls.Add(this.play_button);
-            this.menu_pannel.Controls.Add(this.create_button);
-            this.menu_pannel.Controls.Add(this.companyName_panel);
-            this.menu_pannel.Controls.Add(this.name_panel);
-            this.menu_pannel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.menu_pannel.Location = new System.Drawing.Point(0, 0);
-            this.menu_pannel.Name = "menu_pannel";
-            this.menu_pannel.Size = new System.Drawing.Size(153, 438);
-            this.menu_pannel.TabIndex = 1;
+            this.menu_panel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(231)))), ((int)(((byte)(54)))), ((int)(((byte)(58)))));
+            this.menu_panel.Controls.Add(this.youtube_button);
+            this.menu_panel.Controls.Add(this.homepage_button);
+            this.menu_panel.Controls.Add(this.side_panel);
+            this.menu_panel.Controls.Add(this.about_button);
+            this.menu_panel.Controls.Add(this.install_button);
+            this.menu_panel.Controls.Add(this.play_button);
+            this.menu_panel.Controls.Add(this.create_button);
+            this.menu_panel.Controls.Add(this.companyName_panel);
+            this.menu_panel.Controls.Add(this.name_panel);
+            this.menu_panel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.menu_panel.Location = new System.Drawing.Point(0, 0);
+            this.menu_panel.Name = "menu_panel";
+            this.menu_panel.Size = new System.Drawing.Size(153, 438);
+            this.menu_panel.TabIndex = 1;
             // 
             // youtube_button
             // 
@@ -277,19 +277,19 @@ namespace eX_Mars_Cube
             this.panel6.Size = new System.Drawing.Size(72, 54);
             this.panel6.TabIndex = 8;
             // 
-            // title_pannel
+            // title_panel
             // 
-            this.title_pannel.BackColor = System.Drawing.Color.White;
-            this.title_pannel.Controls.Add(this.minimunSize_button);
-            this.title_pannel.Controls.Add(this.maximumSize_button);
-            this.title_pannel.Controls.Add(this.exit_button);
-            this.title_pannel.Dock = System.Windows.Forms.DockStyle.Top;
-            this.title_pannel.Location = new System.Drawing.Point(153, 0);
-            this.title_pannel.Name = "title_pannel";
-            this.title_pannel.Size = new System.Drawing.Size(395, 27);
-            this.title_pannel.TabIndex = 8;
-            this.title_pannel.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.Title_pannel_MouseDoubleClick);
-            this.title_pannel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Title_pannel_MouseMove);
+            this.title_panel.BackColor = System.Drawing.Color.White;
+            this.title_panel.Controls.Add(this.minimunSize_button);
+            this.title_panel.Controls.Add(this.maximumSize_button);
+            this.title_panel.Controls.Add(this.exit_button);
+            this.title_panel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.title_panel.Location = new System.Drawing.Point(153, 0);
+            this.title_panel.Name = "title_panel";
+            this.title_panel.Size = new System.Drawing.Size(395, 27);
+            this.title_panel.TabIndex = 8;
+            this.title_panel.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.Title_panel_MouseDoubleClick);
+            this.title_panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Title_panel_MouseMove);
             // 
             // minimunSize_button
             // 
@@ -369,8 +369,8 @@ namespace eX_Mars_Cube
             this.panel1.Controls.Add(this.byteCheckBox);
             this.panel1.Controls.Add(this.main_panel);
             this.panel1.Controls.Add(this.panel2);
-            this.panel1.Controls.Add(this.title_pannel);
-            this.panel1.Controls.Add(this.menu_pannel);
+            this.panel1.Controls.Add(this.title_panel);
+            this.panel1.Controls.Add(this.menu_panel);
             this.panel1.Location = new System.Drawing.Point(1, 1);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(548, 438);
@@ -447,7 +447,7 @@ namespace eX_Mars_Cube
             // title_dragControl
             // 
             this.title_dragControl.FormMaximumFlag = false;
-            this.title_dragControl.SelectControl = this.title_pannel;
+            this.title_dragControl.SelectControl = this.title_panel;
             // 
             // MainForm
             // 
@@ -462,13 +462,13 @@ namespace eX_Mars_Cube
             this.Text = "eX-Mars Scratch.";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.Load += new System.EventHandler(this.MainForm_Load);
-            this.menu_pannel.ResumeLayout(false);
+            this.menu_panel.ResumeLayout(false);
             this.companyName_panel.ResumeLayout(false);
             this.companyName_panel.PerformLayout();
             this.name_panel.ResumeLayout(false);
             this.panel8.ResumeLayout(false);
             this.panel8.PerformLayout();
-            this.title_pannel.ResumeLayout(false);
+            this.title_panel.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
@@ -479,13 +479,13 @@ namespace eX_Mars_Cube
         #endregion
 
         private System.Windows.Forms.Button about_button;
-        private System.Windows.Forms.Panel menu_pannel;
+        private System.Windows.Forms.Panel menu_panel;
         private System.Windows.Forms.Panel name_panel;
         private System.Windows.Forms.Label name_label;
         private System.Windows.Forms.Panel companyName_panel;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button play_button;
-        private System.Windows.Forms.Panel title_pannel;
+        private System.Windows.Forms.Panel title_panel;
         private System.Windows.Forms.Button exit_button;
         private System.Windows.Forms.Button minimunSize_button;
         private System.Windows.Forms.Button maximumSize_button;

@@ -169,7 +169,7 @@ namespace eX_Mars_Cube
             Close();
         }
 
-        private void Title_pannel_MouseMove(object sender, MouseEventArgs e)
+        private void Title_panel_MouseMove(object sender, MouseEventArgs e)
         {
             // The hover shows image 1 only when neither the drag control nor this form reports
             // being maximized.
@@ -177,7 +177,7 @@ namespace eX_Mars_Cube
                 maximumSize_button.ImageIndex = 1;
         }
 
-        private void Title_pannel_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void Title_panel_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (title_dragControl.FormMaximumFlag)
             {
