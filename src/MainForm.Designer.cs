@@ -35,7 +35,7 @@ namespace eX_Mars_Cube
             this.name_label = new System.Windows.Forms.Label();
             this.panel6 = new System.Windows.Forms.Panel();
             this.title_panel = new System.Windows.Forms.Panel();
-            this.minimunSize_button = new System.Windows.Forms.Button();
+            this.minimumSize_button = new System.Windows.Forms.Button();
             this.button16x16_imageList = new System.Windows.Forms.ImageList(this.components);
             this.maximumSize_button = new System.Windows.Forms.Button();
             this.exit_button = new System.Windows.Forms.Button();
@@ -280,7 +280,7 @@ namespace eX_Mars_Cube
             // title_panel
             // 
             this.title_panel.BackColor = System.Drawing.Color.White;
-            this.title_panel.Controls.Add(this.minimunSize_button);
+            this.title_panel.Controls.Add(this.minimumSize_button);
             this.title_panel.Controls.Add(this.maximumSize_button);
             this.title_panel.Controls.Add(this.exit_button);
             this.title_panel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -291,22 +291,22 @@ namespace eX_Mars_Cube
             this.title_panel.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.Title_panel_MouseDoubleClick);
             this.title_panel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Title_panel_MouseMove);
             // 
-            // minimunSize_button
+            // minimumSize_button
             // 
-            this.minimunSize_button.BackColor = System.Drawing.Color.Transparent;
-            this.minimunSize_button.Dock = System.Windows.Forms.DockStyle.Right;
-            this.minimunSize_button.FlatAppearance.BorderSize = 0;
-            this.minimunSize_button.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(200)))), ((int)(((byte)(255)))));
-            this.minimunSize_button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.minimunSize_button.Font = new System.Drawing.Font("Bahnschrift", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.minimunSize_button.ImageIndex = 0;
-            this.minimunSize_button.ImageList = this.button16x16_imageList;
-            this.minimunSize_button.Location = new System.Drawing.Point(290, 0);
-            this.minimunSize_button.Name = "minimunSize_button";
-            this.minimunSize_button.Size = new System.Drawing.Size(35, 27);
-            this.minimunSize_button.TabIndex = 2;
-            this.minimunSize_button.UseVisualStyleBackColor = false;
-            this.minimunSize_button.Click += new System.EventHandler(this.MinimunSize_button_Click);
+            this.minimumSize_button.BackColor = System.Drawing.Color.Transparent;
+            this.minimumSize_button.Dock = System.Windows.Forms.DockStyle.Right;
+            this.minimumSize_button.FlatAppearance.BorderSize = 0;
+            this.minimumSize_button.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(200)))), ((int)(((byte)(255)))));
+            this.minimumSize_button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.minimumSize_button.Font = new System.Drawing.Font("Bahnschrift", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.minimumSize_button.ImageIndex = 0;
+            this.minimumSize_button.ImageList = this.button16x16_imageList;
+            this.minimumSize_button.Location = new System.Drawing.Point(290, 0);
+            this.minimumSize_button.Name = "minimumSize_button";
+            this.minimumSize_button.Size = new System.Drawing.Size(35, 27);
+            this.minimumSize_button.TabIndex = 2;
+            this.minimumSize_button.UseVisualStyleBackColor = false;
+            this.minimumSize_button.Click += new System.EventHandler(this.MinimumSize_button_Click);
             // 
             // button16x16_imageList
             // 
@@ -487,7 +487,7 @@ namespace eX_Mars_Cube
         private System.Windows.Forms.Button play_button;
         private System.Windows.Forms.Panel title_panel;
         private System.Windows.Forms.Button exit_button;
-        private System.Windows.Forms.Button minimunSize_button;
+        private System.Windows.Forms.Button minimumSize_button;
         private System.Windows.Forms.Button maximumSize_button;
         private System.Windows.Forms.Button create_button;
         private System.Windows.Forms.Button install_button;

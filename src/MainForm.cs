@@ -148,7 +148,7 @@ namespace eX_Mars_Cube
 
         #region << TitleBar Control >>
 
-        private void MinimunSize_button_Click(object sender, EventArgs e)
+        private void MinimumSize_button_Click(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Minimized;
         }
