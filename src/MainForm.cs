@@ -368,7 +368,7 @@ namespace eX_Mars_Cube
                 {
                     int brakeStatus = protocols.Translation_ToIntBrakeStatus(stringSplit[3]);
 
-                    SerialPort_DataTransmit(protocols.MakePakcet_SetBrakeStatus(brakeStatus));
+                    SerialPort_DataTransmit(protocols.MakePacket_SetBrakeStatus(brakeStatus));
                 }
                 else if (string.Compare("w.SetInitColor", stringSplit[1]) == 0)
                 {

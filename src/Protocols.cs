@@ -93,7 +93,7 @@ namespace eX_Mars_Cube
             return MakePacket(0, 30, 1, userMode, 0xFF);
         }
 
-        public byte[] MakePakcet_SetBrakeStatus(int brakeStatus)
+        public byte[] MakePacket_SetBrakeStatus(int brakeStatus)
         {
             return brakeStatus == 0 ? MakePacket_SetMenu(13, 4) : MakePacket_SetMenu(9, 3);
         }

@@ -47,8 +47,8 @@ namespace eX_Mars_Cube.Tests
             Assert.Equal(Frame(0, 0, 11, 10, 10, 0xFF, 0x5A), protocols.MakePacket_SetExitMode());
             Assert.Equal(Frame(0, 0, 30, 3, 1, 0xFF, 0x5A), protocols.MakePacket_SetPlayMode(1));
             Assert.Equal(Frame(0, 0, 30, 1, 0, 0xFF, 0x5A), protocols.MakePacket_SetUserMode(0));
-            Assert.Equal(protocols.MakePacket_SetMenu(13, 4), protocols.MakePakcet_SetBrakeStatus(0));
-            Assert.Equal(protocols.MakePacket_SetMenu(9, 3), protocols.MakePakcet_SetBrakeStatus(1));
+            Assert.Equal(protocols.MakePacket_SetMenu(13, 4), protocols.MakePacket_SetBrakeStatus(0));
+            Assert.Equal(protocols.MakePacket_SetMenu(9, 3), protocols.MakePacket_SetBrakeStatus(1));
             Assert.Equal(Frame(0, 7, 2, 0, 0, 0, 0x5A), protocols.MakePacket_SetInitColor());
             Assert.Equal(Frame(0, 0x29, 3, 0, 0, 0, 0x5A), protocols.MakePacket_WriteCenterColor(1, 3));
             Assert.Equal(Frame(0, 0x4B, 0x12, 0x34, 0x67, 0x81, 0x5A), protocols.MakePacket_WriteCellColor(2, 1, 2, 3, 4, 6, 7, 8, 1));
