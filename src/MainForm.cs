@@ -777,12 +777,12 @@ namespace eX_Mars_Cube
             // Either way, the decoded frame is the one now in receivedBuffer.
             if (dataCount >= 21)
             {
-                Extraction_receievedData();
+                Extraction_receivedData();
                 protocols.DecodingPacket(receivedBuffer);
             }
             else if (dataCount >= 7)
             {
-                Extraction_receievedData();
+                Extraction_receivedData();
                 protocols.DecodingPacket(receivedBuffer);
             }
             // Once 420 bytes have accumulated, writing starts again from the front of tempBuffer.
@@ -868,7 +868,7 @@ namespace eX_Mars_Cube
         /// (last byte at offset 20) once 21 or more bytes are buffered, otherwise 7 bytes long
         /// (last byte at offset 6).
         /// </summary>
-        private void Extraction_receievedData()
+        private void Extraction_receivedData()
         {
             int packetSplitCount = 0;
 
