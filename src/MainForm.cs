@@ -51,9 +51,6 @@ namespace eX_Mars_Cube
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
         {
-            // Only the static ReadIniData and WriteIniData are used after this.
-            new IniFile();
-
             IniFile.IniStruct iniFile = new IniFile.IniStruct();
 
             string originalSystemFilePath = Path.Combine(Application.StartupPath, @"setting\system.ini");
@@ -76,7 +73,7 @@ namespace eX_Mars_Cube
             iniFile.Section = "Process";
             iniFile.Key = "First";
             iniFile.Size = 255;
-            iniFile.Path = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\eX-Mars Cube\eX-Mars cube Scratch\system.ini";
+            iniFile.Path = systemFilePath;
 
             // The starter project is copied over only when the "First" value read from system.ini
             // is not "1.1.2". After the copy, "1.1.2" is written under the "Version" key.
@@ -91,7 +88,7 @@ namespace eX_Mars_Cube
                 iniFile.Key = "Version";
                 iniFile.Size = 16;
                 iniFile.Data = "1.1.2";
-                iniFile.Path = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\eX-Mars Cube\eX-Mars cube Scratch\system.ini";
+                iniFile.Path = systemFilePath;
 
                 IniFile.WriteIniData(iniFile);
             }
