@@ -847,14 +847,13 @@ namespace eX_Mars_Cube
         }
 
         /// <summary>
-        /// Busy-waits in 1 ms sleeps. DateTime ticks are 100 ns, so dividing by 10000 gives
-        /// milliseconds. Because the test is &lt;=, Delay(5) waits at least 5 ms.
+        /// Busy-waits in 1 ms sleeps. Because the test is &lt;=, Delay(5) waits at least 5 ms.
         /// </summary>
         private void Delay(long milliseconds)
         {
-            long dTime = DateTime.Now.Ticks;
+            long startTicks = DateTime.Now.Ticks;
 
-            while ((DateTime.Now.Ticks - dTime) / 10000 <= milliseconds)
+            while ((DateTime.Now.Ticks - startTicks) / TimeSpan.TicksPerMillisecond <= milliseconds)
             {
                 Thread.Sleep(1);
             }
