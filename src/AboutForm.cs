@@ -25,12 +25,12 @@ namespace eX_Mars_Cube
 
         private void AboutForm_Load(object sender, EventArgs e)
         {
-            this.aTitle_label.Text = $@"About {About.AssemblyTitle}";
-            this.aVersion_label.Text = $@"Version {About.AssemblyVersion}";
-            this.aCopyright_label.Text = $@"{About.AssemblyCopyright}";
+            this.aTitle_label.Text = $"About {About.AssemblyTitle}";
+            this.aVersion_label.Text = $"Version {About.AssemblyVersion}";
+            this.aCopyright_label.Text = About.AssemblyCopyright;
             // This replaces the designer text "Release Notes".
-            this.aDescription_label.Text = $@"Description";
-            this.description_textBox.Text = $@"{About.AssemblyDescription}";
+            this.aDescription_label.Text = "Description";
+            this.description_textBox.Text = About.AssemblyDescription;
 
         }
     }
